@@ -31,6 +31,7 @@ namespace com.galnotia.sw.client.controls.dotnet.basic
 //=====================================================================================================================
 
         public event GalnotiaSelectionChangedEventHandler GalnotiaSelectedItemChanged;
+        public event RoutedEventHandler GalnotiaSelectedIndexChanged;
 
         /// <summary>
         /// Gets/Sets Cell Padding of a Labeled ComboBox
@@ -172,6 +173,7 @@ namespace com.galnotia.sw.client.controls.dotnet.basic
             // Raised only when there are subscribers. Subscribers get the wrapped
             // SelectionChangedEventArgs, but the sender is not passed on.
             GalnotiaSelectedItemChanged?.Invoke(new GalnotiaSelectionChangedEventArgs(e));
+            GalnotiaSelectedIndexChanged?.Invoke(sender, e);
         }
 
         //=================================================================================================================

@@ -86,6 +86,7 @@ namespace com.galnotia.sw.client.controls.dotnet.basic
 
         private void BaseEdit_OnEditValueChanged(object sender, System.Windows.RoutedEventArgs e)
         {
+            GalnotiaPasswordValue = EditBox.Password;
             // Raised only when there are subscribers.
             GalnotiaPasswordValueChanged?.Invoke(new GalnotiaRoutedEventArgs(e));
         }
@@ -106,7 +107,15 @@ namespace com.galnotia.sw.client.controls.dotnet.basic
 
         public static DependencyProperty GalnotiaPasswordValueProperty =
             DependencyProperty.Register("GalnotiaPasswordValue", typeof(object), typeof(GalnotiaLabeledPasswordBox),
-                new FrameworkPropertyMetadata("", FrameworkPropertyMetadataOptions.BindsTwoWayByDefault));
+                new FrameworkPropertyMetadata("", FrameworkPropertyMetadataOptions.BindsTwoWayByDefault, OnPasswordValueChanged));
+
+        // PasswordBox.Password is no dependency property, so a value set here is copied to the box.
+        private static void OnPasswordValueChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
+        {
+            var editBox = ((GalnotiaLabeledPasswordBox)d).EditBox;
+            var password = e.NewValue?.ToString() ?? "";
+            if (editBox.Password != password) editBox.Password = password;
+        }
 
         //===============================================================================================================
 

@@ -86,6 +86,11 @@ namespace com.galnotia.sw.client.controls.dotnet.basic
             GalnotiaTextValueChanged?.Invoke(new GalnotiaTextChangedEventArgs(e));
         }
 
+        private void DeleteButton_Click(object sender, RoutedEventArgs e)
+        {
+            GalnotiaTextValue = "";
+        }
+
         //===============================================================================================================
 
         public static DependencyProperty GalnotiaGapWidthProperty =

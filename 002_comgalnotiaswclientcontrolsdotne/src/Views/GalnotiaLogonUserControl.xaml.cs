@@ -1,3 +1,4 @@
+using com.galnotia.sw.client.controls.dotnet.basic;
 using DevExpress.Xpf.Core;
 using System.Windows;
 using System.Windows.Controls;
@@ -221,17 +222,17 @@ namespace com.galnotia.sw.client.controls.dotnet.logon.Views
         /// The handler name is referenced from the XAML, and the first button there is sign-in.
         /// Renaming or reordering the buttons in the XAML changes which event fires.
         /// </summary>
-        private void GalnotiaButton_GalnotiaClick(object sender, RoutedEventArgs e)
+        private void GalnotiaButton_GalnotiaClick(GalnotiaRoutedEventArgs e)
         {
-            GalnotiaSignInClicked?.Invoke(sender, e);
+            GalnotiaSignInClicked?.Invoke(e.Source, e);
         }
 
         /// <summary>
         /// Second button in the XAML: cancel.
         /// </summary>
-        private void GalnotiaButton_GalnotiaClick_1(object sender, RoutedEventArgs e)
+        private void GalnotiaButton_GalnotiaClick_1(GalnotiaRoutedEventArgs e)
         {
-            GalnotiaCancelClicked?.Invoke(sender, e);
+            GalnotiaCancelClicked?.Invoke(e.Source, e);
         }
     }
 }

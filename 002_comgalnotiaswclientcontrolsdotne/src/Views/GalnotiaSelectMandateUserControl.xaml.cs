@@ -1,3 +1,4 @@
+using com.galnotia.sw.client.controls.dotnet.basic;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
@@ -237,23 +238,24 @@ namespace com.galnotia.sw.client.controls.dotnet.logon.Views
         /// The handler name is referenced from the XAML. The first button there is Next and the
         /// second is Cancel, so reordering them swaps the events.
         /// </summary>
-        private void GalnotiaButton_GalnotiaClick(object sender, RoutedEventArgs e)
+        private void GalnotiaButton_GalnotiaClick(GalnotiaRoutedEventArgs e)
         {
-            GalnotiaNextClicked?.Invoke(sender, e);
+            GalnotiaNextClicked?.Invoke(e.Source, e);
         }
 
-        private void GalnotiaButton_GalnotiaClick_1(object sender, RoutedEventArgs e)
+        private void GalnotiaButton_GalnotiaClick_1(GalnotiaRoutedEventArgs e)
         {
-            GalnotiaCancelClicked?.Invoke(sender, e);
+            GalnotiaCancelClicked?.Invoke(e.Source, e);
         }
 
         /// <summary>
         /// The combo box raises separate item and index events, so both are forwarded and
         /// subscribers choose which to handle.
         /// </summary>
-        private void GalnotiaLabeledComboBox_GalnotiaSelectedItemChanged(object sender, EditValueChangedEventArgs e)
+        private void GalnotiaLabeledComboBox_GalnotiaSelectedItemChanged(GalnotiaSelectionChangedEventArgs e)
         {
-            GalnotiaMandatesSelectedItemChanged?.Invoke(sender, e);
+            GalnotiaMandatesSelectedItemChanged?.Invoke(e.Source, new EditValueChangedEventArgs(
+                e.RemovedItems.Count > 0 ? e.RemovedItems[0] : null, e.AddedItems.Count > 0 ? e.AddedItems[0] : null));
         }
 
         private void GalnotiaLabeledComboBox_GalnotiaSelectedIndexChanged(object sender, RoutedEventArgs e)
