@@ -107,7 +107,7 @@ namespace com.galnotia.sw.client.controls.dotnet.basic
         /// The gap between glyph and content defaults to 5.0.
         /// </summary>
         public static DependencyProperty GalnotiaGlyphToContentOffsetProperty = DependencyProperty.Register(
-            "GalnotiaGlyphToContentOffsetProperty",
+            "GalnotiaGlyphToContentOffset",
             typeof(double),
             typeof(GalnotiaButton),
             new FrameworkPropertyMetadata(5.0, FrameworkPropertyMetadataOptions.BindsTwoWayByDefault));

@@ -44,7 +44,7 @@ namespace com.galnotia.sw.client.controls.dotnet.basic
             DependencyProperty.Register("GalnotiaTextPlaceholder", typeof(string), typeof(GalnotiaMaskedTextBox), new FrameworkPropertyMetadata("", FrameworkPropertyMetadataOptions.BindsTwoWayByDefault));
 
         public static DependencyProperty GalnotiaDeleteButtonVisiblityProperty =
-         DependencyProperty.Register("GalnotiaDeleteButtonVisiblity", typeof(Visibility), typeof(GalnotiaLabeledTextBox), new FrameworkPropertyMetadata(Visibility.Visible, FrameworkPropertyMetadataOptions.BindsTwoWayByDefault));
+         DependencyProperty.Register("GalnotiaDeleteButtonVisiblity", typeof(Visibility), typeof(GalnotiaMaskedTextBox), new FrameworkPropertyMetadata(Visibility.Visible, FrameworkPropertyMetadataOptions.BindsTwoWayByDefault));
 
         public GalnotiaMaskedTextBox()
         {
