@@ -41,12 +41,10 @@ namespace com.galnotia.sw.client.controls.dotnet.basic
     {
         public GalnotiaPropertyChangedEventArgs(DependencyPropertyChangedEventArgs e)
         {
-            Property = e.Property;
             OldValue = e.OldValue;
             NewValue = e.NewValue;
         }
 
-        public DependencyProperty Property { get; private set; }
         public object OldValue { get; private set; }
         public object NewValue { get; private set; }
     }

@@ -1,5 +1,5 @@
-// Stand-in for the DevExpress theme type, which no registry here serves. It only names a theme: no
-// theme is drawn.
+// Stand-in for the DevExpress theme type, which no registry here serves: a value to hold, no theme is
+// drawn.
 namespace DevExpress.Xpf.Core
 {
     public class Theme
