@@ -1,5 +1,8 @@
 // Stand-in for the Syncfusion masked editor: a WPF text box whose Value and text follow each other.
-// It holds the mask it is given but does no masking.
+// The mask is read in MaskedTextProvider's form (0 a digit, L a letter, other characters literals):
+// while it is set, the text's characters are added to a new provider in order, those it refuses are
+// dropped, and the box shows what the provider holds up to its last assigned position.
+using System.ComponentModel;
 using System.Windows;
 using System.Windows.Controls;
 
@@ -8,7 +11,8 @@ namespace Syncfusion.Windows.Controls.Input
     public class SfMaskedEdit : TextBox
     {
         public static readonly DependencyProperty MaskProperty =
-            DependencyProperty.Register("Mask", typeof(string), typeof(SfMaskedEdit));
+            DependencyProperty.Register("Mask", typeof(string), typeof(SfMaskedEdit),
+                new FrameworkPropertyMetadata(null, (d, e) => ((SfMaskedEdit)d).ApplyMask()));
 
         public static readonly DependencyProperty ValueProperty =
             DependencyProperty.Register("Value", typeof(object), typeof(SfMaskedEdit),
@@ -35,8 +39,22 @@ namespace Syncfusion.Windows.Controls.Input
 
         protected override void OnTextChanged(TextChangedEventArgs e)
         {
+            if (ApplyMask()) return;
             if (Value?.ToString() != Text) Value = Text;
             base.OnTextChanged(e);
+        }
+
+        // Returns true when the masked text differs and was put in the box, which raises the change again.
+        private bool ApplyMask()
+        {
+            if (string.IsNullOrEmpty(Mask)) return false;
+            var provider = new MaskedTextProvider(Mask);
+            foreach (var c in Text) provider.Add(c);
+            var text = provider.ToString(false, true, 0, provider.LastAssignedPosition + 1);
+            if (text == Text) return false;
+            Text = text;
+            CaretIndex = text.Length;
+            return true;
         }
     }
 }
