@@ -109,7 +109,7 @@ namespace com.galnotia.sw.client.controls.dotnet.logon.ViewModels
         public delegate void AuthenticationSuccessfulHandler(object sender, com.galnotia.sw.client.controls.dotnet.logon.Events.AuthenticationSuccessfulEventArgs e);
         /// <summary>
         /// Despite its name this runs synchronously: reading .Result blocks the UI thread until the
-        /// server answers, and a faulted task surfaces as an AggregateException.
+        /// server answers, and a faulted task surfaces as an AggregateException, shown in a message box.
         /// </summary>
         private void SignInAsync()
         {
@@ -135,8 +135,8 @@ namespace com.galnotia.sw.client.controls.dotnet.logon.ViewModels
                     return;
                 }
                 var mandatesTask = sessionClient.MandateGetByCredentialAsync(sessionId);
-                // Only a null task is caught here. A task that faults throws from .Result below
-                // and is not shown in a message box.
+                // A null task is caught here. A task that faults throws from .Result below, and the
+                // catch shows its error.
                 if (mandatesTask == null)
                 {
                     MessageBox.Show("There was an error getting mandates.");
@@ -147,6 +147,11 @@ namespace com.galnotia.sw.client.controls.dotnet.logon.ViewModels
                 // empty while loading.
                 IsLoginVisible = false;
                 IsSelectMandateVisible = true;
+            }
+            catch (AggregateException ex)
+            {
+                // The login or mandate request faulted, for instance when the server is unreachable.
+                MessageBox.Show("There was an error logging in: " + ex.GetBaseException().Message);
             }
 			finally
 			{

@@ -41,7 +41,7 @@ namespace com.galnotia.sw.client.controls.dotnet.logon.Views
             var control = (GalnotiaAuthenticationUserControl)d;
             var vm = (GalnotiaAuthenticationUserControlViewModel)control.DataContext;
 
-            vm.ConnectionString = e.NewValue.ToString();
+            vm.ConnectionString = (string)e.NewValue;
         }
 
         public GalnotiaAuthenticationUserControl()
