@@ -116,7 +116,8 @@ namespace com.galnotia.sw.client.controls.dotnet.basic
         //===============================================================================================================
         public static DependencyProperty GalnotiaSelectedDateProperty =
             DependencyProperty.Register("GalnotiaSelectedDateTime", typeof(DateTime?), typeof(GalnotiaLabeledDateTime),
-                new FrameworkPropertyMetadata(null, FrameworkPropertyMetadataOptions.BindsTwoWayByDefault));
+                new FrameworkPropertyMetadata(null, FrameworkPropertyMetadataOptions.BindsTwoWayByDefault,
+                    (d, e) => d.SetCurrentValue(GalnotiaSelectedDateTicksProperty, ((DateTime?)e.NewValue)?.Ticks)));
 
         //===============================================================================================================
 
@@ -134,7 +135,7 @@ namespace com.galnotia.sw.client.controls.dotnet.basic
 
         public static DependencyProperty GalnotiaSelectedDateTicksProperty =
             DependencyProperty.Register("GalnotiaSelectedDateTimeTicks", typeof(long?), typeof(GalnotiaLabeledDateTime),
-                new FrameworkPropertyMetadata(null, FrameworkPropertyMetadataOptions.BindsTwoWayByDefault));
+                new FrameworkPropertyMetadata(null, FrameworkPropertyMetadataOptions.BindsTwoWayByDefault, OnSelectedDateTicksChanged));
 
         //===============================================================================================================
 
@@ -168,6 +169,17 @@ namespace com.galnotia.sw.client.controls.dotnet.basic
                     SetValueDp(GalnotiaSelectedDateProperty, new DateTime(value.Value),
                         "GalnotiaSelectedDateTimeTicks");
             }
+        }
+
+        /// <summary>
+        /// Keeps the selected date in step with the ticks property when a binding or style sets it.
+        /// The date's own callback updates the ticks the other way.
+        /// </summary>
+        private static void OnSelectedDateTicksChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
+        {
+            var ticks = (long?)e.NewValue;
+            if (((DateTime?)d.GetValue(GalnotiaSelectedDateProperty))?.Ticks != ticks)
+                d.SetCurrentValue(GalnotiaSelectedDateProperty, ticks.HasValue ? new DateTime(ticks.Value) : (DateTime?)null);
         }
 
         //===============================================================================================================

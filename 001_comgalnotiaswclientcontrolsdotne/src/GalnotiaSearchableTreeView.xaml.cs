@@ -254,7 +254,7 @@ namespace com.galnotia.sw.client.controls.dotnet.basic
                 // Case-sensitive ordinal substring match: "ann" matches "Joanne" but not "Anna".
                 if (modelDislayValue.Contains(SearchTextBox.Text)) return true;
                 else return false;
-            });
+            }).ToList();
             SetValueDp(GalnotiaItemsSourceProperty, filteredItems);
         }
 
