@@ -42,7 +42,7 @@ namespace com.galnotia.sw.client.controls.dotnet.basic
 
         }
 
-        private void SimpleButton_OnIndeterminate(object sender, RoutedEventArgs e)
+        private void ButtonBase_OnIndeterminate(object sender, RoutedEventArgs e)
         {
             GalnotiaIndeterminate?.Invoke(new GalnotiaRoutedEventArgs(e));
         }

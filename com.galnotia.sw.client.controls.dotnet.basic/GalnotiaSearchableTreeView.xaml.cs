@@ -187,7 +187,7 @@ namespace com.galnotia.sw.client.controls.dotnet.basic
 
         public event RoutedPropertyChangedEventHandler<object> GalnotiaSelectedItemChanged;
 
-        private async void Button_Click(object sender, RoutedEventArgs e)
+        private async void SearchButton_Click(object sender, RoutedEventArgs e)
         {
             try
             {

@@ -219,18 +219,17 @@ namespace com.galnotia.sw.client.controls.dotnet.logon.Views
         }
 
         /// <summary>
-        /// The handler name is referenced from the XAML, and the first button there is sign-in.
-        /// Renaming or reordering the buttons in the XAML changes which event fires.
+        /// The handler name is referenced from the sign-in button in the XAML.
         /// </summary>
-        private void GalnotiaButton_GalnotiaClick(GalnotiaRoutedEventArgs e)
+        private void SignInButton_GalnotiaClick(GalnotiaRoutedEventArgs e)
         {
             GalnotiaSignInClicked?.Invoke(e.Source, e);
         }
 
         /// <summary>
-        /// Second button in the XAML: cancel.
+        /// Referenced from the cancel button in the XAML.
         /// </summary>
-        private void GalnotiaButton_GalnotiaClick_1(GalnotiaRoutedEventArgs e)
+        private void CancelButton_GalnotiaClick(GalnotiaRoutedEventArgs e)
         {
             GalnotiaCancelClicked?.Invoke(e.Source, e);
         }

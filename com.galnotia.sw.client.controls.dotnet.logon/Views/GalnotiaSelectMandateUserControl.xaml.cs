@@ -235,15 +235,14 @@ namespace com.galnotia.sw.client.controls.dotnet.logon.Views
         }
 
         /// <summary>
-        /// The handler name is referenced from the XAML. The first button there is Next and the
-        /// second is Cancel, so reordering them swaps the events.
+        /// The handler names are referenced from the Next and Cancel buttons in the XAML.
         /// </summary>
-        private void GalnotiaButton_GalnotiaClick(GalnotiaRoutedEventArgs e)
+        private void NextButton_GalnotiaClick(GalnotiaRoutedEventArgs e)
         {
             GalnotiaNextClicked?.Invoke(e.Source, e);
         }
 
-        private void GalnotiaButton_GalnotiaClick_1(GalnotiaRoutedEventArgs e)
+        private void CancelButton_GalnotiaClick(GalnotiaRoutedEventArgs e)
         {
             GalnotiaCancelClicked?.Invoke(e.Source, e);
         }
