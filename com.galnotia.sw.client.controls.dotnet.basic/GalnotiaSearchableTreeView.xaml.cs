@@ -249,10 +249,10 @@ namespace com.galnotia.sw.client.controls.dotnet.basic
             {
                 System.Reflection.PropertyInfo prop = modelType.GetProperty(GalnotiaDisplayMemberPath);
 
-                string modelDislayValue = prop.GetValue(obj).ToString();
+                string modelDisplayValue = prop.GetValue(obj).ToString();
 
                 // Case-sensitive ordinal substring match: "ann" matches "Joanne" but not "Anna".
-                if (modelDislayValue.Contains(SearchTextBox.Text)) return true;
+                if (modelDisplayValue.Contains(SearchTextBox.Text)) return true;
                 else return false;
             }).ToList();
             SetValueDp(GalnotiaItemsSourceProperty, filteredItems);

@@ -35,7 +35,7 @@ namespace com.galnotia.sw.client.controls.dotnet.logon.ViewModels
             CancelLoginCommand = new DelegateCommand(ClearLogin);
             // Sign-in stays disabled until both fields hold non-whitespace text; ObservesProperty
             // re-evaluates it whenever either field changes.
-            SignInCommand = new DelegateCommand(SignInAsync, () => !String.IsNullOrWhiteSpace(Username) && !String.IsNullOrWhiteSpace(Password)).ObservesProperty(() => Username).ObservesProperty(() => Password);
+            SignInCommand = new DelegateCommand(SignIn, () => !String.IsNullOrWhiteSpace(Username) && !String.IsNullOrWhiteSpace(Password)).ObservesProperty(() => Username).ObservesProperty(() => Password);
             // Next is only executable once a mandate is selected, so the event never carries a
             // null mandate from this command.
             NextCommand = new DelegateCommand(Next, () => selectedMandateLogin != null).ObservesProperty(() => SelectedMandateLogin);
@@ -108,10 +108,10 @@ namespace com.galnotia.sw.client.controls.dotnet.logon.ViewModels
         public event AuthenticationSuccessfulHandler OnAuthenticationSuccessful;
         public delegate void AuthenticationSuccessfulHandler(object sender, com.galnotia.sw.client.controls.dotnet.logon.Events.AuthenticationSuccessfulEventArgs e);
         /// <summary>
-        /// Despite its name this runs synchronously: reading .Result blocks the UI thread until the
+        /// This runs synchronously: reading .Result blocks the UI thread until the
         /// server answers, and a faulted task surfaces as an AggregateException, shown in a message box.
         /// </summary>
-        private void SignInAsync()
+        private void SignIn()
         {
             try
             {
