@@ -12,7 +12,7 @@ using SelectionChangedEventArgs = System.Windows.Controls.SelectionChangedEventA
 
 namespace com.galnotia.sw.client.controls.dotnet.basic
 {
-    /// <summary class="syncfusion-container">
+    /// <summary>
     /// Interaction logic for GalnotiaLabeledComboBox.xaml
     /// </summary>
     public partial class GalnotiaLabeledComboBox : GalnotiaBaseUserControl

@@ -7,7 +7,7 @@ using DependencyPropertyChangedEventArgs = System.Windows.DependencyPropertyChan
 
 namespace com.galnotia.sw.client.controls.dotnet.basic
 {
-    /// <summary class="syncfusion-container">
+    /// <summary>
     /// Interaction logic for GalnotiaLabeledDateTime.xaml
     /// </summary>
     public partial class GalnotiaLabeledDateTime : GalnotiaBaseUserControl
@@ -154,8 +154,7 @@ namespace com.galnotia.sw.client.controls.dotnet.basic
             {
                 // Derived on every read from the selected date rather than stored. A tick is 100
                 // ns, so one day is 864,000,000,000 ticks.
-                var dateTime = ((DateTime?)GetValue(GalnotiaSelectedDateProperty));
-                return dateTime?.Ticks;
+                return ((DateTime?)GetValue(GalnotiaSelectedDateProperty))?.Ticks;
             }
             set
             {

@@ -4,7 +4,7 @@ using System.Windows.Controls;
 
 namespace com.galnotia.sw.client.controls.dotnet.basic
 {
-    /// <summary class="syncfusion-container">
+    /// <summary>
     /// Interaction logic for GalnotiaLabeledPasswordBox.xaml
     /// </summary>
     public partial class GalnotiaLabeledPasswordBox : GalnotiaBaseUserControl
@@ -76,9 +76,8 @@ namespace com.galnotia.sw.client.controls.dotnet.basic
         /// </summary>
         public object GalnotiaMaxLength
         {
-            // Registered as int, so the stored value is always an int and this cast does not fail.
-            // The default is 16.
-            get { return (int)GetValue(GalnotiaMaxLengthProperty); }
+            // Registered as int, so the stored value is always an int. The default is 16.
+            get { return GetValue(GalnotiaMaxLengthProperty); }
             set { SetValueDp(GalnotiaMaxLengthProperty, value, "GalnotiaMaxLength"); }
         }
 

@@ -3,7 +3,7 @@ using System.Windows.Controls;
 
 namespace com.galnotia.sw.client.controls.dotnet.basic
 {
-    /// <summary class="syncfusion-container">
+    /// <summary>
     /// Interaction logic for GalnotiaLabeledTextBox.xaml
     /// </summary>
     public partial class GalnotiaLabeledTextBox : GalnotiaBaseUserControl

@@ -156,7 +156,6 @@ namespace com.galnotia.sw.client.controls.dotnet.basic
         private void BaseEdit_OnEditValueChanged(object sender, TextChangedEventArgs e)
         {
             GalnotiaTextValueChanged?.Invoke(new GalnotiaTextChangedEventArgs(e));
-            return;
         }
 
         private void DeleteButton_Click(object sender, RoutedEventArgs e)

@@ -227,7 +227,6 @@ namespace com.galnotia.sw.client.controls.dotnet.basic
                 GalnotiaIsWaiting = false;
                 SearchTextBox.Text = string.Empty;
             }
-            return;
         }
 
         /// <summary>

@@ -34,9 +34,8 @@ namespace com.galnotia.sw.client.controls.dotnet.basic.extensions
             if ((bool)baseValue)
             {
                 var uie = d as UIElement;
-                if (uie is TextBoxBase)
+                if (uie is TextBoxBase textBoxBase)
                 {
-                    var textBoxBase = (TextBoxBase)uie;
                     // Selecting the text first means focus arrives with all of it already
                     // selected.
                     textBoxBase.SelectAll();
